@@ -1,0 +1,119 @@
+using System.ComponentModel.DataAnnotations;
+
+namespace Database
+{
+    /// <summary>
+    /// Fixed player texts, one TblLanguage row per label. None of these references has a foreign
+    /// key property, so EF adds one nullable column per property to this table. Adding or renaming
+    /// a property changes the schema.
+    /// </summary>
+    public class TblPlayerStaticText
+    {
+        [Key] public int Id { get; set; }
+
+        /// <summary>
+        /// Any of these may be null, since nothing marks them required.
+        /// </summary>
+        public virtual TblLanguage ProjectTitle { get; set; }
+        public virtual TblLanguage LabelCategories { get; set; }
+        public virtual TblLanguage LabelTours { get; set; }
+        public virtual TblLanguage LabelPois { get; set; }
+        public virtual TblLanguage LabelLevel { get; set; }
+
+        /// <summary>
+        /// Entries of the global menu.
+        /// </summary>
+        public virtual TblLanguage GlobalMenuLanguageItem { get; set; }
+        public virtual TblLanguage GlobalMenuFaqItem { get; set; }
+        public virtual TblLanguage GlobalMenuFeedbackItem { get; set; }
+        public virtual TblLanguage GlobalMenuCancelItem { get; set; }
+        public virtual TblLanguage GlobalMenuAgbItem { get; set; }
+
+        /// <summary>
+        /// Tooltips for player controls and share buttons.
+        /// </summary>
+        public virtual TblLanguage TooltipLogo { get; set; }
+        public virtual TblLanguage TooltipHome { get; set; }
+        public virtual TblLanguage TooltipAltitudeChart { get; set; }
+        public virtual TblLanguage TooltipMap { get; set; }
+        public virtual TblLanguage TooltipSearch { get; set; }
+        public virtual TblLanguage TooltipGlobalMenu { get; set; }
+        public virtual TblLanguage TooltipCategoryItemMenu { get; set; }
+        public virtual TblLanguage TooltipTourItemMenu { get; set; }
+        public virtual TblLanguage TooltipPoiItemMenu { get; set; }
+        public virtual TblLanguage TooltipVideoFullscreen { get; set; }
+        public virtual TblLanguage TooltipAudioMute { get; set; }
+        public virtual TblLanguage TooltipAudioUnmute { get; set; }
+        public virtual TblLanguage TooltipVideoHamburgerMenu { get; set; }
+        public virtual TblLanguage TooltipVideoPointsMenu { get; set; }
+        public virtual TblLanguage TooltipVideoMinimize { get; set; }
+        public virtual TblLanguage TooltipClose { get; set; }
+        public virtual TblLanguage TooltipVideoSettings { get; set; }
+        public virtual TblLanguage TooltipVideoPlay { get; set; }
+        public virtual TblLanguage TooltipVideoPause { get; set; }
+        public virtual TblLanguage TooltipPostcard { get; set; }
+        public virtual TblLanguage TooltipClipboard { get; set; }
+        public virtual TblLanguage TooltipGooglePlus { get; set; }
+        public virtual TblLanguage TooltipFacebook { get; set; }
+        public virtual TblLanguage TooltipTwitter { get; set; }
+        public virtual TblLanguage TooltipSmsOrMms { get; set; }
+        public virtual TblLanguage TooltipShare { get; set; }
+        public virtual TblLanguage TooltipMinimizeMainElement { get; set; }
+        public virtual TblLanguage TooltipMapSettings { get; set; }
+
+        /// <summary>
+        /// Names shown for the map mode and video quality choices.
+        /// </summary>
+        public virtual TblLanguage MapModeMap { get; set; }
+        public virtual TblLanguage MapModeStreet { get; set; }
+        public virtual TblLanguage MapModeHybrid { get; set; }
+        public virtual TblLanguage MapModeNoMap { get; set; }
+        public virtual TblLanguage VideoQualityLow { get; set; }
+        public virtual TblLanguage VideoQualityMedium { get; set; }
+        public virtual TblLanguage VideoQualityHigh { get; set; }
+        public virtual TblLanguage VideoQualityAuto { get; set; }
+
+        public virtual TblLanguage SuccessCopyToClipboard { get; set; }
+        public virtual TblLanguage SmsShareText { get; set; }
+        public virtual TblLanguage LanguageText { get; set; }
+
+        /// <summary>
+        /// Labels of the feedback form. The validation and result messages that follow belong to
+        /// the same form.
+        /// </summary>
+        public virtual TblLanguage LabelFeedbackName { get; set; }
+        public virtual TblLanguage LabelFeedbackEmail { get; set; }
+        public virtual TblLanguage LabelFeedbackTitle { get; set; }
+        public virtual TblLanguage LabelFeedbackMessage { get; set; }
+        public virtual TblLanguage LabelFeedbackSend { get; set; }
+
+        /// <summary>
+        /// One message for each failed check of the feedback form.
+        /// </summary>
+        public virtual TblLanguage ValErrorNameRequired { get; set; }
+        public virtual TblLanguage ValErrorMailRequired { get; set; }
+        public virtual TblLanguage ValErrorMailFormatWrong { get; set; }
+        public virtual TblLanguage ValErrorTitleRequired { get; set; }
+        public virtual TblLanguage ValErrorMessageRequired { get; set; }
+
+        public virtual TblLanguage MessageFeedbackSendSuccessful { get; set; }
+        public virtual TblLanguage MessageFeedbackSendFailed { get; set; }
+
+        public virtual TblLanguage LabelVisibleInCard { get; set; }
+
+        public virtual TblLanguage TooltipRemoveFilter { get; set; }
+        public virtual TblLanguage SearchPlaceholderText { get; set; }
+
+        public virtual TblLanguage LabelBackgroundMusic { get; set; }
+        public virtual TblLanguage LabelOn { get; set; }
+        public virtual TblLanguage LabelOff { get; set; }
+
+        public virtual TblLanguage LabelSwitchFullScreen { get; set; }
+        public virtual TblLanguage LabelYes { get; set; }
+        public virtual TblLanguage LabelNo { get; set; }
+
+        public virtual TblLanguage BrowserNotSupported { get; set; }
+
+        public virtual TblLanguage LikeLinkQuickinfo { get; set; }
+    }
+}
