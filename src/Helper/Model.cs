@@ -64,6 +64,19 @@ namespace Database.Enums
         Normal
 
     }
+
+    public enum EnumLinkTypes
+    {
+        Web,
+        Mail,
+        Phone
+    }
+
+    public enum EnumLinkBehavior
+    {
+        NewWindow,
+        SameWindow
+    }
     #endregion
     #region EnumCreations
     /// <summary>

@@ -1,0 +1,8 @@
+namespace Exchange.Export
+{
+    public class ExLanguage
+    {
+        public string IsoCode { get; set; }
+        public string DisplayName { get; set; }
+    }
+}
