@@ -341,6 +341,8 @@ namespace Database.Helper
                         dbref.LabelSwitchFullScreen = AddLang(db, dbredref.LabelSwitchFullScreen, dbref.LabelSwitchFullScreen, current);
                         dbref.LabelYes = AddLang(db, dbredref.LabelYes, dbref.LabelYes, current);
                         dbref.LabelNo = AddLang(db, dbredref.LabelNo, dbref.LabelNo, current);
+                        dbref.BrowserNotSupported = AddLang(db, dbredref.BrowserNotSupported, dbref.BrowserNotSupported, current);
+                        dbref.LikeLinkQuickinfo = AddLang(db, dbredref.LikeLinkQuickinfo, dbref.LikeLinkQuickinfo, current);
 
                         current.PlayerStaticsText = dbref;
                     }
@@ -1292,9 +1294,101 @@ namespace Database.Helper
             }
         }
 
-        public static void ClonePoi()
+        /// <summary>
+        /// Duplicates one poi inside its own project with new texts, metadata, jump action and
+        /// category and tour links; level, images and media stay shared with the source.
+        /// </summary>
+        public static void ClonePoi(int poiId)
         {
+            using (var db = new TalvevoDb())
+            {
+                var poi = db.TblPois.Include("DetailText")
+                    .Include("HeaderText")
+                    .Include("Metadata")
+                    .Include("TblJumpToTourActionSet")
+                    .FirstOrDefault(c => c.Id == poiId);
+                if (poi != null)
+                {
+                    var oldPoiId = poi.Id;
+                    // The copy is placed in the same project as the source poi.
+                    var parent = db.TblProjects.First(cppp => cppp.Id == poi.ProjectId);
+                    var metadata = poi.Metadata;
+                    var jump = poi.TblJumpToTourActionSet;
 
+                    db.Entry(poi).State = EntityState.Added;
+                    poi.TblProject = parent;
+
+                    if (poi.DetailText != null)
+                    {
+                        db.Entry(poi.DetailText).State = EntityState.Added;
+                        poi.DetailText.TblProject = parent;
+                    }
+
+                    if (poi.HeaderText != null)
+                    {
+                        db.Entry(poi.HeaderText).State = EntityState.Added;
+                        poi.HeaderText.TblProject = parent;
+                    }
+
+                    if (metadata != null)
+                    {
+                        // A new content row links the same media and gets its own copy of the
+                        // text, as CloneProject does.
+                        var mData = new TblContent
+                        {
+                            Description = metadata.Description,
+                            AutoPlay = metadata.AutoPlay,
+                            ContentType = metadata.ContentType,
+                            Audio = metadata.Audio,
+                            Video = metadata.Video,
+                            Image = metadata.Image
+                        };
+                        db.TblContents.Add(mData);
+                        if (metadata.Content != null)
+                        {
+                            var text = db.TblLanguages.AsNoTracking().First(x => x.Id == metadata.Content.Id);
+                            mData.Content = AddLang(db, text, mData.Content, parent);
+                        }
+                        poi.Metadata = mData;
+                    }
+
+                    if (jump != null)
+                    {
+                        var tourJump = new TblJumpToTourActionSet
+                        {
+                            Millisecond = jump.Millisecond,
+                            ZoomLevel = jump.ZoomLevel,
+                            TourId = jump.TourId
+                        };
+                        db.TblJumpToTourActionSet.Add(tourJump);
+                        poi.TblJumpToTourActionSet = tourJump;
+                    }
+
+                    db.SaveChanges();
+
+                    // oldPoiId still names the source poi, so its links are read from the original.
+                    foreach (var poiCat in db.TblPoiCategories.Where(x => x.TblPoiId == oldPoiId).ToList())
+                    {
+                        db.TblPoiCategories.Add(new TblPoiCategory
+                        {
+                            TblCategoryId = poiCat.TblCategoryId,
+                            TblPoi = poi
+                        });
+                    }
+
+                    foreach (var tourPoi in db.TblTourPois.Where(x => x.TblPoiId == oldPoiId).ToList())
+                    {
+                        db.TblTourPois.Add(new TblTourPoi
+                        {
+                            TblTourId = tourPoi.TblTourId,
+                            TblPoi = poi,
+                            PoiVisibilityRangeTour = tourPoi.PoiVisibilityRangeTour
+                        });
+                    }
+
+                    db.SaveChanges();
+                }
+            }
         }
         #endregion
     }
