@@ -147,10 +147,10 @@ namespace Database.Helper
                     if (source.BackgroundMusic != null)
                     {
                         var dbBackgroundMusic = source.BackgroundMusic;
-                        // Attach marks the audio as Unchanged, so the copy points at the same
-                        // audio row as the source while its two language texts are inserted as new
+                        // The audio is added as a new row for the copy, so the source's audio
+                        // keeps its texts while the copy's two language texts are inserted as new
                         // rows.
-                        db.TblAudios.Attach(dbBackgroundMusic);
+                        db.TblAudios.Add(dbBackgroundMusic);
                         if (source.BackgroundMusic.Mp3Link != null)
                         {
                             dbBackgroundMusic.Mp3Link.TblProject = current;
@@ -662,11 +662,10 @@ namespace Database.Helper
                             var tpalist = db.TblCoordinates.AsNoTracking().Where(tpp => tpp.TblTour.Id == oldTourId).ToList().Select(s => new TblCoordinates
                             {
                                 Vector = s.Vector,
-                                TblTour = tour
+                                TourId = tour.Id
                             }).ToList();
                             // The bulk insert writes the points outside the change tracker, so
                             // they are not saved a second time by the SaveChanges below.
-                            tour.TblTourPoints = new List<TblCoordinates>(tpalist);
                             db.BulkInsert(tpalist);
                             #endregion
 
@@ -963,7 +962,10 @@ namespace Database.Helper
 
                         db.Entry(i).State = EntityState.Added;
 
-                        db.Entry(i.Overlay).State = EntityState.Added;
+                        if (i.Overlay != null)
+                        {
+                            db.Entry(i.Overlay).State = EntityState.Added;
+                        }
 
                         proj.Levels.Add(i);
 
@@ -1070,7 +1072,7 @@ namespace Database.Helper
                         catch (Exception)
                         {
                             Debugger.Break();
-                            continue;
+                            throw;
                         }
 
                         var tourIcon = db.TblTours.Include("TourIconPosition")

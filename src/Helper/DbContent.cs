@@ -45,9 +45,7 @@ namespace Database.Helper
                     result.CustomFlag = dbContent.AutoPlay;
                     break;
                 case Exchange.Enums.EnumContentType.MapImage:
-                    result.Content = dbContent.Audio?.Mp3Link == null
-                        ? dbContent.Audio?.Mp3LinkBackground
-                        : DbLanguage.GetContent(dbContent.Audio.Mp3Link, language, defaultLanguage);
+                    result.Content = dbContent?.Image?.ImageHigh ?? dbContent?.Image?.ImageLow;
                     result.CustomFlag = dbContent.AutoPlay;
                     break;
                 // Every other type exports only its localized text.

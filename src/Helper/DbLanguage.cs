@@ -297,7 +297,7 @@ namespace Database.Helper {
 		/// </summary>
 		public static string GetContent( TblLanguage content, string language ) {
 			// Lowercasing makes the code match case-insensitively, so "DE" and "de" both read De.
-			switch( language.ToLower() ) {
+			switch( language.ToLowerInvariant() ) {
 				case "de":
 					return content.De;
 				case "en":

@@ -47,7 +47,8 @@ namespace Database.Tests
             Assert.Equal(s.CategoryId, poi.TblCategories.Single().TblCategoryId);
             Assert.Equal(s.LevelId, source.Tours.Single().Level.Id);
             Assert.Equal(3, source.Tours.Single().TblTourPoints.Count);
-            Assert.Equal(93, source.TblLanguages.Count);
+            Assert.Equal(94, source.TblLanguages.Count);
+            Assert.Equal(source.Id, source.BackgroundMusic.Mp3Tag.ProjectId);
         }
 
         [Fact]
@@ -62,8 +63,11 @@ namespace Database.Tests
                 AssertCopiedStructure(db.TblProjects.Find(s.ProjectId), copy);
                 Assert.Equal("Welcome", copy.WellcomeContent.Content.En);
                 Assert.Equal("Home", copy.Links.Single().Title.En);
-                AssertOwnedBy(copy, copy.PlayerStaticsText.LikeLinkQuickinfo, copy.PostCardSettings.SendDisplayname, copy.Links.Single().Title, copy.Pois.Single().Metadata.Content);
-                Assert.Equal(93, copy.TblLanguages.Count);
+                AssertOwnedBy(copy, copy.PlayerStaticsText.LikeLinkQuickinfo, copy.PostCardSettings.SendDisplayname, copy.Links.Single().Title, copy.Pois.Single().Metadata.Content, copy.BackgroundMusic.Mp3Tag);
+                Assert.Equal(94, copy.TblLanguages.Count);
+                // Each route point is copied once, and the copied icon stays on the copied tour.
+                Assert.Equal(db.TblTours.Find(s.TourId).TblTourPoints.Count + 1, copy.Tours.Single().TblTourPoints.Count);
+                Assert.Equal(0, db.TblCoordinates.Count(c => c.TourId == null));
                 AssertSourceUnchanged(db, s);
             }
         }
@@ -80,6 +84,22 @@ namespace Database.Tests
                 AssertCopiedStructure(db.TblProjects.Find(s.ProjectId), copy);
                 Assert.NotEqual(s.OverlayId, copy.Levels.Single().OverlayId);
                 AssertSourceUnchanged(db, s);
+            }
+        }
+
+        [Fact]
+        public void CloneProjectAltCopiesALevelWithoutOverlay()
+        {
+            var s = SampleProject.Store();
+            using (var db = new TalvevoDb())
+            {
+                db.TblLevel.Find(s.LevelId).OverlayId = null;
+                db.SaveChanges();
+            }
+            DbClone.CloneProjectAlt(s.ProjectId, s.OtherMasterId);
+            using (var db = new TalvevoDb())
+            {
+                Assert.Null(db.TblProjects.Single(x => x.ProjectMasterId == s.OtherMasterId).Levels.Single().OverlayId);
             }
         }
 

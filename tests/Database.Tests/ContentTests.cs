@@ -55,8 +55,9 @@ namespace Database.Tests
             Assert.True(ex.CustomFlag);
 
             var map = Content(EnumContentType.MapImage);
+            map.Image = Picture;
             map.Audio = new TblAudio { Mp3LinkBackground = "map.mp3" };
-            Assert.Equal("map.mp3", DbContent.GetContent(map, "de", "en").Content);
+            Assert.Equal("high.jpg", DbContent.GetContent(map, "de", "en").Content);
 
             ex = DbContent.GetContent(Content(EnumContentType.Text), "fr", "en");
             Assert.Equal("Picture", ex.Content);

@@ -75,7 +75,7 @@ namespace Database.Tests
                 p.PostCardSettings = DbLanguage.GetDefaultPostcard(p);
                 p.PostCardSettings.PostcardImage = Image("postcard");
                 p.WellcomeContent = new TblContent { Description = "Welcome", ContentType = EnumContentType.Text, Content = Text(p, "Willkommen", "Welcome") };
-                p.BackgroundMusic = new TblAudio { Mp3LinkBackground = "music.mp3", AudioType = EnumAudioType.Background };
+                p.BackgroundMusic = new TblAudio { Mp3LinkBackground = "music.mp3", Mp3Tag = Text(p, "Musik", "Music"), AudioType = EnumAudioType.Background };
                 p.Links.Add(new TblLink { Name = "Home", Title = Text(p, "Startseite", "Home"), Link = Text(p, "https://de.example", "https://en.example") });
 
                 var level = new TblLevel { Description = "Ground", TblProject = p, HeaderText = Text(p, "Erdgeschoss", "Ground floor"), Overlay = new TblOverlay { Description = "Plan" } };
