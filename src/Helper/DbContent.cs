@@ -30,7 +30,7 @@ namespace Database.Helper
                         : DbLanguage.GetContent(dbContent.Audio.Mp3Link, language, defaultLanguage);
                     // The high image is preferred, then the low one, and the localized text is
                     // used only when neither exists.
-                    result.AdditionalContent = dbContent?.Image?.ImageHigh ?? dbContent?.Image?.ImageLow ?? DbLanguage.GetContent(dbContent.Content, language, defaultLanguage); ;
+                    result.AdditionalContent = dbContent?.Image?.ImageHigh ?? dbContent?.Image?.ImageLow ?? DbLanguage.GetContent(dbContent.Content, language, defaultLanguage);
                     result.CustomFlag = dbContent.AutoPlay;
                     break;
                 case Exchange.Enums.EnumContentType.ImageFree:

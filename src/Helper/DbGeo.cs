@@ -17,9 +17,9 @@ namespace Database.Helper
             double distance = 0;
             for (var i = 1; i < coordinates.Count; i++)
             {
-                var help = Distance(coordinates[i-1], coordinates[i]);
-                if (!double.IsNaN(help))
-                    distance += help;
+                var segment = Distance(coordinates[i-1], coordinates[i]);
+                if (!double.IsNaN(segment))
+                    distance += segment;
             }
             return distance;
         }

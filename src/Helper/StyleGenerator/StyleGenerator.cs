@@ -36,20 +36,20 @@ namespace Database.Helper.StyleGenerator
                     // reference throws here.
                     var poiImageItem = new ImageItem(poi.Id, poi.OverviewImage.ImageHigh, poi.OverviewImage.ImageLow,
                         ImageType.Poi);
-                    var poiVideIconImageItem = new ImageItem(poi.Id, poi.ImageMapVideo.ImageHigh,
+                    var poiVideoIconImageItem = new ImageItem(poi.Id, poi.ImageMapVideo.ImageHigh,
                         poi.ImageMapVideo.ImageLow, ImageType.VideoPoi);
                     imageItems.Add(poiImageItem);
-                    imageItems.Add(poiVideIconImageItem);
+                    imageItems.Add(poiVideoIconImageItem);
                 }
 
                 foreach (var tour in project.Tours)
                 {
                     var tourImageItem = new ImageItem(tour.Id, tour.OverviewImage.ImageHigh, tour.OverviewImage.ImageLow,
                         ImageType.Tour);
-                    var tourVideIconImageItem = new ImageItem(tour.Id, tour.ImageMapVideo.ImageHigh,
+                    var tourVideoIconImageItem = new ImageItem(tour.Id, tour.ImageMapVideo.ImageHigh,
                         tour.ImageMapVideo.ImageLow, ImageType.VideoTour);
                     imageItems.Add(tourImageItem);
-                    imageItems.Add(tourVideIconImageItem);
+                    imageItems.Add(tourVideoIconImageItem);
                 }
                 foreach (var category in project.Categories)
                 {
