@@ -263,88 +263,88 @@ namespace Database.Helper
                     if (source.PlayerStaticsText != null)
                     {
                         // Reading without Include gives the label text properties only if lazy
-                        // loading is on; if dbredref is null the next lines throw and the step
+                        // loading is on; if refStaticText is null the next lines throw and the step
                         // fails.
-                        var dbredref = db.TblPlayerLabelTexts.AsNoTracking().FirstOrDefault(x => x.Id == source.PlayerStaticsText.Id);
+                        var refStaticText = db.TblPlayerLabelTexts.AsNoTracking().FirstOrDefault(x => x.Id == source.PlayerStaticsText.Id);
 
-                        var dbref = new TblPlayerStaticText();
-                        db.TblPlayerLabelTexts.Add(dbref);
+                        var dbStaticText = new TblPlayerStaticText();
+                        db.TblPlayerLabelTexts.Add(dbStaticText);
                         // AddLang ignores its target argument and returns the source text as a new
                         // row, so each label of the copy gets its own language row.
-                        dbref.ProjectTitle = AddLang(db, dbredref.ProjectTitle, dbref.ProjectTitle, current);
-                        dbref.LabelCategories = AddLang(db, dbredref.LabelCategories, dbref.LabelCategories, current);
-                        dbref.LabelTours = AddLang(db, dbredref.LabelTours, dbref.LabelTours, current);
-                        dbref.LabelPois = AddLang(db, dbredref.LabelPois, dbref.LabelPois, current);
-                        dbref.LabelLevel = AddLang(db, dbredref.LabelLevel, dbref.LabelLevel, current);
-                        dbref.GlobalMenuLanguageItem = AddLang(db, dbredref.GlobalMenuLanguageItem, dbref.GlobalMenuLanguageItem, current);
-                        dbref.GlobalMenuFaqItem = AddLang(db, dbredref.GlobalMenuFaqItem, dbref.GlobalMenuFaqItem, current);
-                        dbref.GlobalMenuFeedbackItem = AddLang(db, dbredref.GlobalMenuFeedbackItem, dbref.GlobalMenuFeedbackItem, current);
-                        dbref.GlobalMenuCancelItem = AddLang(db, dbredref.GlobalMenuCancelItem, dbref.GlobalMenuCancelItem, current);
-                        dbref.GlobalMenuAgbItem = AddLang(db, dbredref.GlobalMenuAgbItem, dbref.GlobalMenuAgbItem, current);
-                        dbref.TooltipLogo = AddLang(db, dbredref.TooltipLogo, dbref.TooltipLogo, current);
-                        dbref.TooltipHome = AddLang(db, dbredref.TooltipHome, dbref.TooltipHome, current);
-                        dbref.TooltipAltitudeChart = AddLang(db, dbredref.TooltipAltitudeChart, dbref.TooltipAltitudeChart, current);
-                        dbref.TooltipMap = AddLang(db, dbredref.TooltipMap, dbref.TooltipMap, current);
-                        dbref.TooltipSearch = AddLang(db, dbredref.TooltipSearch, dbref.TooltipSearch, current);
-                        dbref.TooltipGlobalMenu = AddLang(db, dbredref.TooltipGlobalMenu, dbref.TooltipGlobalMenu, current);
-                        dbref.TooltipCategoryItemMenu = AddLang(db, dbredref.TooltipCategoryItemMenu, dbref.TooltipCategoryItemMenu, current);
-                        dbref.TooltipTourItemMenu = AddLang(db, dbredref.TooltipTourItemMenu, dbref.TooltipTourItemMenu, current);
-                        dbref.TooltipPoiItemMenu = AddLang(db, dbredref.TooltipPoiItemMenu, dbref.TooltipPoiItemMenu, current);
-                        dbref.TooltipVideoFullscreen = AddLang(db, dbredref.TooltipVideoFullscreen, dbref.TooltipVideoFullscreen, current);
-                        dbref.TooltipAudioMute = AddLang(db, dbredref.TooltipAudioMute, dbref.TooltipAudioMute, current);
-                        dbref.TooltipAudioUnmute = AddLang(db, dbredref.TooltipAudioUnmute, dbref.TooltipAudioUnmute, current);
-                        dbref.TooltipVideoHamburgerMenu = AddLang(db, dbredref.TooltipVideoHamburgerMenu, dbref.TooltipVideoHamburgerMenu, current);
-                        dbref.TooltipVideoPointsMenu = AddLang(db, dbredref.TooltipVideoPointsMenu, dbref.TooltipVideoPointsMenu, current);
-                        dbref.TooltipVideoMinimize = AddLang(db, dbredref.TooltipVideoMinimize, dbref.TooltipVideoMinimize, current);
-                        dbref.TooltipClose = AddLang(db, dbredref.TooltipClose, dbref.TooltipClose, current);
-                        dbref.TooltipVideoSettings = AddLang(db, dbredref.TooltipVideoSettings, dbref.TooltipVideoSettings, current);
-                        dbref.TooltipVideoPlay = AddLang(db, dbredref.TooltipVideoPlay, dbref.TooltipVideoPlay, current);
-                        dbref.TooltipVideoPause = AddLang(db, dbredref.TooltipVideoPause, dbref.TooltipVideoPause, current);
-                        dbref.TooltipPostcard = AddLang(db, dbredref.TooltipPostcard, dbref.TooltipPostcard, current);
-                        dbref.TooltipClipboard = AddLang(db, dbredref.TooltipClipboard, dbref.TooltipClipboard, current);
-                        dbref.TooltipGooglePlus = AddLang(db, dbredref.TooltipGooglePlus, dbref.TooltipGooglePlus, current);
-                        dbref.TooltipFacebook = AddLang(db, dbredref.TooltipFacebook, dbref.TooltipFacebook, current);
-                        dbref.TooltipTwitter = AddLang(db, dbredref.TooltipTwitter, dbref.TooltipTwitter, current);
-                        dbref.TooltipSmsOrMms = AddLang(db, dbredref.TooltipSmsOrMms, dbref.TooltipSmsOrMms, current);
-                        dbref.TooltipShare = AddLang(db, dbredref.TooltipShare, dbref.TooltipShare, current);
-                        dbref.TooltipMinimizeMainElement = AddLang(db, dbredref.TooltipMinimizeMainElement, dbref.TooltipMinimizeMainElement, current);
-                        dbref.TooltipMapSettings = AddLang(db, dbredref.TooltipMapSettings, dbref.TooltipMapSettings, current);
-                        dbref.MapModeMap = AddLang(db, dbredref.MapModeMap, dbref.MapModeMap, current);
-                        dbref.MapModeStreet = AddLang(db, dbredref.MapModeStreet, dbref.MapModeStreet, current);
-                        dbref.MapModeHybrid = AddLang(db, dbredref.MapModeHybrid, dbref.MapModeHybrid, current);
-                        dbref.MapModeNoMap = AddLang(db, dbredref.MapModeNoMap, dbref.MapModeNoMap, current);
-                        dbref.VideoQualityLow = AddLang(db, dbredref.VideoQualityLow, dbref.VideoQualityLow, current);
-                        dbref.VideoQualityMedium = AddLang(db, dbredref.VideoQualityMedium, dbref.VideoQualityMedium, current);
-                        dbref.VideoQualityHigh = AddLang(db, dbredref.VideoQualityHigh, dbref.VideoQualityHigh, current);
-                        dbref.VideoQualityAuto = AddLang(db, dbredref.VideoQualityAuto, dbref.VideoQualityAuto, current);
-                        dbref.SuccessCopyToClipboard = AddLang(db, dbredref.SuccessCopyToClipboard, dbref.SuccessCopyToClipboard, current);
-                        dbref.SmsShareText = AddLang(db, dbredref.SmsShareText, dbref.SmsShareText, current);
-                        dbref.LanguageText = AddLang(db, dbredref.LanguageText, dbref.LanguageText, current);
-                        dbref.LabelFeedbackName = AddLang(db, dbredref.LabelFeedbackName, dbref.LabelFeedbackName, current);
-                        dbref.LabelFeedbackEmail = AddLang(db, dbredref.LabelFeedbackEmail, dbref.LabelFeedbackEmail, current);
-                        dbref.LabelFeedbackTitle = AddLang(db, dbredref.LabelFeedbackTitle, dbref.LabelFeedbackTitle, current);
-                        dbref.LabelFeedbackMessage = AddLang(db, dbredref.LabelFeedbackMessage, dbref.LabelFeedbackMessage, current);
-                        dbref.LabelFeedbackSend = AddLang(db, dbredref.LabelFeedbackSend, dbref.LabelFeedbackSend, current);
-                        dbref.ValErrorNameRequired = AddLang(db, dbredref.ValErrorNameRequired, dbref.ValErrorNameRequired, current);
-                        dbref.ValErrorMailRequired = AddLang(db, dbredref.ValErrorMailRequired, dbref.ValErrorMailRequired, current);
-                        dbref.ValErrorMailFormatWrong = AddLang(db, dbredref.ValErrorMailFormatWrong, dbref.ValErrorMailFormatWrong, current);
-                        dbref.ValErrorTitleRequired = AddLang(db, dbredref.ValErrorTitleRequired, dbref.ValErrorTitleRequired, current);
-                        dbref.ValErrorMessageRequired = AddLang(db, dbredref.ValErrorMessageRequired, dbref.ValErrorMessageRequired, current);
-                        dbref.MessageFeedbackSendSuccessful = AddLang(db, dbredref.MessageFeedbackSendSuccessful, dbref.MessageFeedbackSendSuccessful, current);
-                        dbref.MessageFeedbackSendFailed = AddLang(db, dbredref.MessageFeedbackSendFailed, dbref.MessageFeedbackSendFailed, current);
-                        dbref.LabelVisibleInCard = AddLang(db, dbredref.LabelVisibleInCard, dbref.LabelVisibleInCard, current);
-                        dbref.TooltipRemoveFilter = AddLang(db, dbredref.TooltipRemoveFilter, dbref.TooltipRemoveFilter, current);
-                        dbref.SearchPlaceholderText = AddLang(db, dbredref.SearchPlaceholderText, dbref.SearchPlaceholderText, current);
-                        dbref.LabelBackgroundMusic = AddLang(db, dbredref.LabelBackgroundMusic, dbref.LabelBackgroundMusic, current);
-                        dbref.LabelOn = AddLang(db, dbredref.LabelOn, dbref.LabelOn, current);
-                        dbref.LabelOff = AddLang(db, dbredref.LabelOff, dbref.LabelOff, current);
-                        dbref.LabelSwitchFullScreen = AddLang(db, dbredref.LabelSwitchFullScreen, dbref.LabelSwitchFullScreen, current);
-                        dbref.LabelYes = AddLang(db, dbredref.LabelYes, dbref.LabelYes, current);
-                        dbref.LabelNo = AddLang(db, dbredref.LabelNo, dbref.LabelNo, current);
-                        dbref.BrowserNotSupported = AddLang(db, dbredref.BrowserNotSupported, dbref.BrowserNotSupported, current);
-                        dbref.LikeLinkQuickinfo = AddLang(db, dbredref.LikeLinkQuickinfo, dbref.LikeLinkQuickinfo, current);
+                        dbStaticText.ProjectTitle = AddLang(db, refStaticText.ProjectTitle, dbStaticText.ProjectTitle, current);
+                        dbStaticText.LabelCategories = AddLang(db, refStaticText.LabelCategories, dbStaticText.LabelCategories, current);
+                        dbStaticText.LabelTours = AddLang(db, refStaticText.LabelTours, dbStaticText.LabelTours, current);
+                        dbStaticText.LabelPois = AddLang(db, refStaticText.LabelPois, dbStaticText.LabelPois, current);
+                        dbStaticText.LabelLevel = AddLang(db, refStaticText.LabelLevel, dbStaticText.LabelLevel, current);
+                        dbStaticText.GlobalMenuLanguageItem = AddLang(db, refStaticText.GlobalMenuLanguageItem, dbStaticText.GlobalMenuLanguageItem, current);
+                        dbStaticText.GlobalMenuFaqItem = AddLang(db, refStaticText.GlobalMenuFaqItem, dbStaticText.GlobalMenuFaqItem, current);
+                        dbStaticText.GlobalMenuFeedbackItem = AddLang(db, refStaticText.GlobalMenuFeedbackItem, dbStaticText.GlobalMenuFeedbackItem, current);
+                        dbStaticText.GlobalMenuCancelItem = AddLang(db, refStaticText.GlobalMenuCancelItem, dbStaticText.GlobalMenuCancelItem, current);
+                        dbStaticText.GlobalMenuAgbItem = AddLang(db, refStaticText.GlobalMenuAgbItem, dbStaticText.GlobalMenuAgbItem, current);
+                        dbStaticText.TooltipLogo = AddLang(db, refStaticText.TooltipLogo, dbStaticText.TooltipLogo, current);
+                        dbStaticText.TooltipHome = AddLang(db, refStaticText.TooltipHome, dbStaticText.TooltipHome, current);
+                        dbStaticText.TooltipAltitudeChart = AddLang(db, refStaticText.TooltipAltitudeChart, dbStaticText.TooltipAltitudeChart, current);
+                        dbStaticText.TooltipMap = AddLang(db, refStaticText.TooltipMap, dbStaticText.TooltipMap, current);
+                        dbStaticText.TooltipSearch = AddLang(db, refStaticText.TooltipSearch, dbStaticText.TooltipSearch, current);
+                        dbStaticText.TooltipGlobalMenu = AddLang(db, refStaticText.TooltipGlobalMenu, dbStaticText.TooltipGlobalMenu, current);
+                        dbStaticText.TooltipCategoryItemMenu = AddLang(db, refStaticText.TooltipCategoryItemMenu, dbStaticText.TooltipCategoryItemMenu, current);
+                        dbStaticText.TooltipTourItemMenu = AddLang(db, refStaticText.TooltipTourItemMenu, dbStaticText.TooltipTourItemMenu, current);
+                        dbStaticText.TooltipPoiItemMenu = AddLang(db, refStaticText.TooltipPoiItemMenu, dbStaticText.TooltipPoiItemMenu, current);
+                        dbStaticText.TooltipVideoFullscreen = AddLang(db, refStaticText.TooltipVideoFullscreen, dbStaticText.TooltipVideoFullscreen, current);
+                        dbStaticText.TooltipAudioMute = AddLang(db, refStaticText.TooltipAudioMute, dbStaticText.TooltipAudioMute, current);
+                        dbStaticText.TooltipAudioUnmute = AddLang(db, refStaticText.TooltipAudioUnmute, dbStaticText.TooltipAudioUnmute, current);
+                        dbStaticText.TooltipVideoHamburgerMenu = AddLang(db, refStaticText.TooltipVideoHamburgerMenu, dbStaticText.TooltipVideoHamburgerMenu, current);
+                        dbStaticText.TooltipVideoPointsMenu = AddLang(db, refStaticText.TooltipVideoPointsMenu, dbStaticText.TooltipVideoPointsMenu, current);
+                        dbStaticText.TooltipVideoMinimize = AddLang(db, refStaticText.TooltipVideoMinimize, dbStaticText.TooltipVideoMinimize, current);
+                        dbStaticText.TooltipClose = AddLang(db, refStaticText.TooltipClose, dbStaticText.TooltipClose, current);
+                        dbStaticText.TooltipVideoSettings = AddLang(db, refStaticText.TooltipVideoSettings, dbStaticText.TooltipVideoSettings, current);
+                        dbStaticText.TooltipVideoPlay = AddLang(db, refStaticText.TooltipVideoPlay, dbStaticText.TooltipVideoPlay, current);
+                        dbStaticText.TooltipVideoPause = AddLang(db, refStaticText.TooltipVideoPause, dbStaticText.TooltipVideoPause, current);
+                        dbStaticText.TooltipPostcard = AddLang(db, refStaticText.TooltipPostcard, dbStaticText.TooltipPostcard, current);
+                        dbStaticText.TooltipClipboard = AddLang(db, refStaticText.TooltipClipboard, dbStaticText.TooltipClipboard, current);
+                        dbStaticText.TooltipGooglePlus = AddLang(db, refStaticText.TooltipGooglePlus, dbStaticText.TooltipGooglePlus, current);
+                        dbStaticText.TooltipFacebook = AddLang(db, refStaticText.TooltipFacebook, dbStaticText.TooltipFacebook, current);
+                        dbStaticText.TooltipTwitter = AddLang(db, refStaticText.TooltipTwitter, dbStaticText.TooltipTwitter, current);
+                        dbStaticText.TooltipSmsOrMms = AddLang(db, refStaticText.TooltipSmsOrMms, dbStaticText.TooltipSmsOrMms, current);
+                        dbStaticText.TooltipShare = AddLang(db, refStaticText.TooltipShare, dbStaticText.TooltipShare, current);
+                        dbStaticText.TooltipMinimizeMainElement = AddLang(db, refStaticText.TooltipMinimizeMainElement, dbStaticText.TooltipMinimizeMainElement, current);
+                        dbStaticText.TooltipMapSettings = AddLang(db, refStaticText.TooltipMapSettings, dbStaticText.TooltipMapSettings, current);
+                        dbStaticText.MapModeMap = AddLang(db, refStaticText.MapModeMap, dbStaticText.MapModeMap, current);
+                        dbStaticText.MapModeStreet = AddLang(db, refStaticText.MapModeStreet, dbStaticText.MapModeStreet, current);
+                        dbStaticText.MapModeHybrid = AddLang(db, refStaticText.MapModeHybrid, dbStaticText.MapModeHybrid, current);
+                        dbStaticText.MapModeNoMap = AddLang(db, refStaticText.MapModeNoMap, dbStaticText.MapModeNoMap, current);
+                        dbStaticText.VideoQualityLow = AddLang(db, refStaticText.VideoQualityLow, dbStaticText.VideoQualityLow, current);
+                        dbStaticText.VideoQualityMedium = AddLang(db, refStaticText.VideoQualityMedium, dbStaticText.VideoQualityMedium, current);
+                        dbStaticText.VideoQualityHigh = AddLang(db, refStaticText.VideoQualityHigh, dbStaticText.VideoQualityHigh, current);
+                        dbStaticText.VideoQualityAuto = AddLang(db, refStaticText.VideoQualityAuto, dbStaticText.VideoQualityAuto, current);
+                        dbStaticText.SuccessCopyToClipboard = AddLang(db, refStaticText.SuccessCopyToClipboard, dbStaticText.SuccessCopyToClipboard, current);
+                        dbStaticText.SmsShareText = AddLang(db, refStaticText.SmsShareText, dbStaticText.SmsShareText, current);
+                        dbStaticText.LanguageText = AddLang(db, refStaticText.LanguageText, dbStaticText.LanguageText, current);
+                        dbStaticText.LabelFeedbackName = AddLang(db, refStaticText.LabelFeedbackName, dbStaticText.LabelFeedbackName, current);
+                        dbStaticText.LabelFeedbackEmail = AddLang(db, refStaticText.LabelFeedbackEmail, dbStaticText.LabelFeedbackEmail, current);
+                        dbStaticText.LabelFeedbackTitle = AddLang(db, refStaticText.LabelFeedbackTitle, dbStaticText.LabelFeedbackTitle, current);
+                        dbStaticText.LabelFeedbackMessage = AddLang(db, refStaticText.LabelFeedbackMessage, dbStaticText.LabelFeedbackMessage, current);
+                        dbStaticText.LabelFeedbackSend = AddLang(db, refStaticText.LabelFeedbackSend, dbStaticText.LabelFeedbackSend, current);
+                        dbStaticText.ValErrorNameRequired = AddLang(db, refStaticText.ValErrorNameRequired, dbStaticText.ValErrorNameRequired, current);
+                        dbStaticText.ValErrorMailRequired = AddLang(db, refStaticText.ValErrorMailRequired, dbStaticText.ValErrorMailRequired, current);
+                        dbStaticText.ValErrorMailFormatWrong = AddLang(db, refStaticText.ValErrorMailFormatWrong, dbStaticText.ValErrorMailFormatWrong, current);
+                        dbStaticText.ValErrorTitleRequired = AddLang(db, refStaticText.ValErrorTitleRequired, dbStaticText.ValErrorTitleRequired, current);
+                        dbStaticText.ValErrorMessageRequired = AddLang(db, refStaticText.ValErrorMessageRequired, dbStaticText.ValErrorMessageRequired, current);
+                        dbStaticText.MessageFeedbackSendSuccessful = AddLang(db, refStaticText.MessageFeedbackSendSuccessful, dbStaticText.MessageFeedbackSendSuccessful, current);
+                        dbStaticText.MessageFeedbackSendFailed = AddLang(db, refStaticText.MessageFeedbackSendFailed, dbStaticText.MessageFeedbackSendFailed, current);
+                        dbStaticText.LabelVisibleInCard = AddLang(db, refStaticText.LabelVisibleInCard, dbStaticText.LabelVisibleInCard, current);
+                        dbStaticText.TooltipRemoveFilter = AddLang(db, refStaticText.TooltipRemoveFilter, dbStaticText.TooltipRemoveFilter, current);
+                        dbStaticText.SearchPlaceholderText = AddLang(db, refStaticText.SearchPlaceholderText, dbStaticText.SearchPlaceholderText, current);
+                        dbStaticText.LabelBackgroundMusic = AddLang(db, refStaticText.LabelBackgroundMusic, dbStaticText.LabelBackgroundMusic, current);
+                        dbStaticText.LabelOn = AddLang(db, refStaticText.LabelOn, dbStaticText.LabelOn, current);
+                        dbStaticText.LabelOff = AddLang(db, refStaticText.LabelOff, dbStaticText.LabelOff, current);
+                        dbStaticText.LabelSwitchFullScreen = AddLang(db, refStaticText.LabelSwitchFullScreen, dbStaticText.LabelSwitchFullScreen, current);
+                        dbStaticText.LabelYes = AddLang(db, refStaticText.LabelYes, dbStaticText.LabelYes, current);
+                        dbStaticText.LabelNo = AddLang(db, refStaticText.LabelNo, dbStaticText.LabelNo, current);
+                        dbStaticText.BrowserNotSupported = AddLang(db, refStaticText.BrowserNotSupported, dbStaticText.BrowserNotSupported, current);
+                        dbStaticText.LikeLinkQuickinfo = AddLang(db, refStaticText.LikeLinkQuickinfo, dbStaticText.LikeLinkQuickinfo, current);
 
-                        current.PlayerStaticsText = dbref;
+                        current.PlayerStaticsText = dbStaticText;
                     }
                     // Handling TagOgTitle
                     if (source.TagOgTitle != null)
@@ -607,21 +607,21 @@ namespace Database.Helper
                             #region SyncPoints
                             if (readRef.TblTourSyncPoints.Any())
                             {
-                                foreach (var map in readRef.TblTourSyncPoints.ToList())
+                                foreach (var syncPoint in readRef.TblTourSyncPoints.ToList())
                                 {
                                     // Each sync point is copied as a new row with the same
                                     // altitude, position and time id.
-                                    var navnew = new TblTourSyncPoints()
+                                    var syncPointCopy = new TblTourSyncPoints()
                                     {
-                                        Altitude = map.Altitude,
-                                        Latitude = map.Latitude,
-                                        Longitude = map.Longitude,
-                                        TimeId = map.TimeId,
+                                        Altitude = syncPoint.Altitude,
+                                        Latitude = syncPoint.Latitude,
+                                        Longitude = syncPoint.Longitude,
+                                        TimeId = syncPoint.TimeId,
                                         TblTour = tour
                                     };
-                                    db.TblTourSyncPoints.Add(navnew);
-                                    navnew.TblTour = tour;
-                                    tour.TblTourSyncPoints.Add(navnew);
+                                    db.TblTourSyncPoints.Add(syncPointCopy);
+                                    syncPointCopy.TblTour = tour;
+                                    tour.TblTourSyncPoints.Add(syncPointCopy);
                                 }
                             }
                             #endregion
@@ -642,12 +642,12 @@ namespace Database.Helper
                                             Log.LogWarning($"Tour {tour.Description}: Kategorie konnte nicht zugewiesen werden, da nicht in der Liste enthalten");
                                             continue;
                                         }
-                                        var tourCategories = new TblTourCategory()
+                                        var tourCategory = new TblTourCategory()
                                         {
                                             TblCategory = lstCategories[tourcat.TblCategory.Id],
                                             TblTour = tour
                                         };
-                                        db.TblTourCategories.Add(tourCategories);
+                                        db.TblTourCategories.Add(tourCategory);
                                     }
                                 }
                             }
@@ -659,14 +659,14 @@ namespace Database.Helper
                             // Points are read with ToList before Select because the projection to
                             // new entities cannot be translated to SQL; e.g. 5000 source points
                             // become 5000 new rows in one bulk insert.
-                            var tpalist = db.TblCoordinates.AsNoTracking().Where(tpp => tpp.TblTour.Id == oldTourId).ToList().Select(s => new TblCoordinates
+                            var tourPoints = db.TblCoordinates.AsNoTracking().Where(point => point.TblTour.Id == oldTourId).ToList().Select(s => new TblCoordinates
                             {
                                 Vector = s.Vector,
                                 TourId = tour.Id
                             }).ToList();
                             // The bulk insert writes the points outside the change tracker, so
                             // they are not saved a second time by the SaveChanges below.
-                            db.BulkInsert(tpalist);
+                            db.BulkInsert(tourPoints);
                             #endregion
 
                             #region Datensatz Speichern
@@ -1033,29 +1033,29 @@ namespace Database.Helper
                         db.Entry(tour).State = EntityState.Added;
                         proj.Tours.Add(tour);
 
-                        var dtOj = db.TblLanguages.AsNoTracking().First(dt => dt.Id == tour.DetailText.Id);
-                        dtOj.TblProject = proj;
-                        db.TblLanguages.Add(dtOj);
-                        tour.DetailText = dtOj;
+                        var detailText = db.TblLanguages.AsNoTracking().First(dt => dt.Id == tour.DetailText.Id);
+                        detailText.TblProject = proj;
+                        db.TblLanguages.Add(detailText);
+                        tour.DetailText = detailText;
 
-                        var htOj = db.TblLanguages.AsNoTracking().First(dt => dt.Id == tour.HeaderText.Id);
-                        htOj.TblProject = proj;
-                        db.TblLanguages.Add(htOj);
-                        tour.HeaderText = htOj;
+                        var headerText = db.TblLanguages.AsNoTracking().First(dt => dt.Id == tour.HeaderText.Id);
+                        headerText.TblProject = proj;
+                        db.TblLanguages.Add(headerText);
+                        tour.HeaderText = headerText;
 
                         if (tour.ZoomRectangle != null)
                         {
-                            var zroj = db.TblRectangle.AsNoTracking().First(zr => zr.Id == tour.ZoomRectangle.Id);
-                            db.TblRectangle.Add(zroj);
-                            tour.ZoomRectangle = zroj;
+                            var zoomRectangle = db.TblRectangle.AsNoTracking().First(zr => zr.Id == tour.ZoomRectangle.Id);
+                            db.TblRectangle.Add(zoomRectangle);
+                            tour.ZoomRectangle = zoomRectangle;
                         }
 
                         if (tour.TblTourSyncPoints.Any())
                         {
-                            foreach (var map in tour.TblTourSyncPoints)
+                            foreach (var syncPoint in tour.TblTourSyncPoints)
                             {
-                                db.Entry(map).State = EntityState.Added;
-                                map.TblTour = tour;
+                                db.Entry(syncPoint).State = EntityState.Added;
+                                syncPoint.TblTour = tour;
                             }
                         }
 
@@ -1076,33 +1076,33 @@ namespace Database.Helper
                         }
 
                         var tourIcon = db.TblTours.Include("TourIconPosition")
-                            .First(ttt => ttt.Id == oldTourId)
+                            .First(t => t.Id == oldTourId)
                             .TourIconPosition;
                         if (tourIcon != null)
                         {
-                            var ddbasoj = db.TblCoordinates.AsNoTracking().First(tc => tc.Id == tourIcon.Id);
-                            db.TblCoordinates.Add(ddbasoj);
-                            ddbasoj.TblTour = tour;
-                            tour.TourIconPosition = ddbasoj;
+                            var iconCopy = db.TblCoordinates.AsNoTracking().First(tc => tc.Id == tourIcon.Id);
+                            db.TblCoordinates.Add(iconCopy);
+                            iconCopy.TblTour = tour;
+                            tour.TourIconPosition = iconCopy;
                         }
 
                         var tourCategories = db.TblTourCategories.Where(x => x.TblTour.Id == oldTourId);
                         foreach (var tourCat in tourCategories)
                         {
-                            var tourcat = new TblTourCategory
+                            var tourCategory = new TblTourCategory
                             {
                                 TblCategory = lstCategories[(int)tourCat.TblCategoryId],
                                 TblTour = tour
                             };
-                            db.TblTourCategories.Add(tourcat);
+                            db.TblTourCategories.Add(tourCategory);
                         }
 
-                        var tpalist = db.TblCoordinates.Where(tpp => tpp.TblTour.Id == oldTourId).ToList().Select(s => new TblCoordinates
+                        var tourPoints = db.TblCoordinates.Where(point => point.TblTour.Id == oldTourId).ToList().Select(s => new TblCoordinates
                         {
                             Vector = s.Vector,
                             TourId = tour.Id
                         }).ToList();
-                        db.BulkInsert(tpalist);
+                        db.BulkInsert(tourPoints);
                         db.SaveChanges();
                     }
                 }
@@ -1158,25 +1158,25 @@ namespace Database.Helper
                         var poiCategories = db.TblPoiCategories.Where(x => x.TblPoi.Id == oldPoiId);
                         foreach (var poiCat in poiCategories)
                         {
-                            var poicat = new TblPoiCategory
+                            var poiCategory = new TblPoiCategory
                             {
                                 TblCategory = lstCategories[(int)poiCat.TblCategoryId],
                                 TblPoi = poi
                             };
-                            poi.TblCategories.Add(poicat);
+                            poi.TblCategories.Add(poiCategory);
                         }
 
                         var tourPois = db.TblTourPois.Where(x => x.TblPoi.Id == oldPoiId);
                         foreach (var tourPoi in tourPois)
                         {
-                            var tourpoi = new TblTourPoi
+                            var tourPoiCopy = new TblTourPoi
                             {
                                 TblTour = lstTours[(int)tourPoi.TblTourId],
                                 TblPoi = poi,
                                 PoiVisibilityRangeTour = tourPoi.PoiVisibilityRangeTour
                             };
 
-                            poi.TblTours.Add(tourpoi);
+                            poi.TblTours.Add(tourPoiCopy);
                         }
 
                         db.SaveChanges();
@@ -1216,7 +1216,7 @@ namespace Database.Helper
                     // The copy is placed in the same project as the source tour.
                     var projectId = tour.TblProject.Id;
 
-                    var parent = db.TblProjects.First(cppp => cppp.Id == projectId);
+                    var parent = db.TblProjects.First(p => p.Id == projectId);
 
                     db.Entry(tour).State = EntityState.Added;
                     tour.TblProject = parent;
@@ -1239,45 +1239,45 @@ namespace Database.Helper
 
                     if (tour.TblTourSyncPoints.Any())
                     {
-                        foreach (var map in tour.TblTourSyncPoints)
+                        foreach (var syncPoint in tour.TblTourSyncPoints)
                         {
-                            db.Entry(map).State = EntityState.Added;
-                            map.TblTour = tour;
+                            db.Entry(syncPoint).State = EntityState.Added;
+                            syncPoint.TblTour = tour;
                         }
                     }
 
                     db.SaveChanges();
 
                     var tourIcon = db.TblTours.Include("TourIconPosition")
-                        .First(ttt => ttt.Id == oldTourId)
+                        .First(t => t.Id == oldTourId)
                         .TourIconPosition;
                     if (tourIcon != null)
                     {
-                        var ddbasoj = db.TblCoordinates.AsNoTracking().First(tc => tc.Id == tourIcon.Id);
-                        db.TblCoordinates.Add(ddbasoj);
-                        ddbasoj.TblTour = tour;
-                        tour.TourIconPosition = ddbasoj;
+                        var iconCopy = db.TblCoordinates.AsNoTracking().First(tc => tc.Id == tourIcon.Id);
+                        db.TblCoordinates.Add(iconCopy);
+                        iconCopy.TblTour = tour;
+                        tour.TourIconPosition = iconCopy;
                     }
 
                     var tourCategories = db.TblTourCategories.Where(x => x.TblTour.Id == oldTourId);
                     foreach (var tourCat in tourCategories)
                     {
-                        var tourcat = new TblTourCategory
+                        var tourCategory = new TblTourCategory
                         {
                             TblCategory = tourCat.TblCategory,
                             TblTour = tour
                         };
-                        db.TblTourCategories.Add(tourcat);
+                        db.TblTourCategories.Add(tourCategory);
                     }
 
                     // Points are materialized before projecting, then inserted in one bulk call
                     // that bypasses the change tracker.
-                    var tpalist = db.TblCoordinates.Where(tpp => tpp.TblTour.Id == oldTourId).ToList().Select(s => new TblCoordinates
+                    var tourPoints = db.TblCoordinates.Where(point => point.TblTour.Id == oldTourId).ToList().Select(s => new TblCoordinates
                     {
                         Vector = s.Vector,
                         TourId = tour.Id
                     }).ToList();
-                    db.BulkInsert(tpalist);
+                    db.BulkInsert(tourPoints);
                     db.SaveChanges();
 
                     // The tour links reuse the existing poi ids, so the same pois appear on both
@@ -1313,7 +1313,7 @@ namespace Database.Helper
                 {
                     var oldPoiId = poi.Id;
                     // The copy is placed in the same project as the source poi.
-                    var parent = db.TblProjects.First(cppp => cppp.Id == poi.ProjectId);
+                    var parent = db.TblProjects.First(p => p.Id == poi.ProjectId);
                     var metadata = poi.Metadata;
                     var jump = poi.TblJumpToTourActionSet;
 
