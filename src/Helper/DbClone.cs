@@ -708,23 +708,20 @@ namespace Database.Helper
                     {
                         foreach (var poi in pois.ToList())
                         {
-                            // dbpoi and poi are the same object; the untracked source poi is
-                            // itself inserted as the copy.
-                            var dbpoi = poi;
-
                             // Kept before the save because SaveChanges replaces poi.Id with the
                             // new key.
                             var oldPoiId = poi.Id;
-                            dbpoi.TblProject = current;
+                            // The untracked source poi is itself inserted as the copy.
+                            poi.TblProject = current;
 
-                            if (dbpoi.HeaderText != null)
+                            if (poi.HeaderText != null)
                             {
-                                dbpoi.HeaderText = AddLang(db, poi.HeaderText, dbpoi.HeaderText, current);
+                                poi.HeaderText = AddLang(db, poi.HeaderText, poi.HeaderText, current);
                             }
 
-                            if (dbpoi.DetailText != null)
+                            if (poi.DetailText != null)
                             {
-                                dbpoi.DetailText = AddLang(db, poi.DetailText, dbpoi.DetailText, current);
+                                poi.DetailText = AddLang(db, poi.DetailText, poi.DetailText, current);
                             }
 
                             if (poi.Level != null)
@@ -735,15 +732,15 @@ namespace Database.Helper
                                 }
                                 else
                                 {
-                                    dbpoi.Level = lstLevels[poi.Level.Id];
+                                    poi.Level = lstLevels[poi.Level.Id];
                                 }
                             }
                             else
                             {
-                                dbpoi.Level = null;
+                                poi.Level = null;
                             }
 
-                            if (dbpoi.Metadata != null)
+                            if (poi.Metadata != null)
                             {
                                 // Metadata is rebuilt as a new content row so the media below link
                                 // to existing rows while its text is copied.
@@ -771,12 +768,12 @@ namespace Database.Helper
                                 {
                                     mData.Content = AddLang(db, poi.Metadata.Content, mData.Content, current);
                                 }
-                                dbpoi.Metadata = mData;
+                                poi.Metadata = mData;
                             }
 
                             // A jump action whose tour was not copied is left as loaded and only a
                             // warning is logged.
-                            if (dbpoi.TblJumpToTourActionSet?.TblTour != null)
+                            if (poi.TblJumpToTourActionSet?.TblTour != null)
                             {
                                 if (!lstTours.ContainsKey(poi.TblJumpToTourActionSet.TblTour.Id))
                                 {
@@ -793,17 +790,17 @@ namespace Database.Helper
                                         TblTour = lstTours[poi.TblJumpToTourActionSet.TblTour.Id]
                                     };
                                     db.TblJumpToTourActionSet.Add(tourJump);
-                                    dbpoi.TblJumpToTourActionSet = tourJump;
+                                    poi.TblJumpToTourActionSet = tourJump;
                                 }
                             }
 
                             // Emptied before Add so loaded links are not inserted; they are
                             // rebuilt from readPoi after the save.
-                            dbpoi.TblTours = new List<TblTourPoi>();
-                            dbpoi.TblCategories = new List<TblPoiCategory>();
+                            poi.TblTours = new List<TblTourPoi>();
+                            poi.TblCategories = new List<TblPoiCategory>();
 
-                            db.TblPois.Add(dbpoi);
-                            lstPois.Add(oldPoiId, dbpoi);
+                            db.TblPois.Add(poi);
+                            lstPois.Add(oldPoiId, poi);
 
                             // Zwischenspeicherung
                             db.SaveChanges();
@@ -830,10 +827,10 @@ namespace Database.Helper
                                         var poiCategory = new TblPoiCategory
                                         {
                                             TblCategory = lstCategories[poicat.TblCategory.Id],
-                                            TblPoi = dbpoi
+                                            TblPoi = poi
                                         };
                                         db.TblPoiCategories.Add(poiCategory);
-                                        dbpoi.TblCategories.Add(poiCategory);
+                                        poi.TblCategories.Add(poiCategory);
                                     }
                                 }
                             }
@@ -854,11 +851,11 @@ namespace Database.Helper
                                         var tourPoi = new TblTourPoi
                                         {
                                             TblTour = lstTours[ttp.TblTour.Id],
-                                            TblPoi = dbpoi,
+                                            TblPoi = poi,
                                             PoiVisibilityRangeTour = ttp.PoiVisibilityRangeTour,
                                         };
                                         db.TblTourPois.Add(tourPoi);
-                                        dbpoi.TblTours.Add(tourPoi);
+                                        poi.TblTours.Add(tourPoi);
                                     }
                                 }
                             }
@@ -1225,11 +1222,6 @@ namespace Database.Helper
                     tour.DetailText.TblProject = parent;
 
                     db.Entry(tour.HeaderText).State = EntityState.Added;
-                    if (tour.TourIconPosition != null)
-                    {
-                        var tourIconId = tour.TourIconPosition.Id;
-                    }
-
                     tour.HeaderText.TblProject = parent;
 
                     if (tour.ZoomRectangle != null)
