@@ -861,7 +861,7 @@ namespace Database.Helper
                             }
                             #endregion
 
-                            #region Watchdog
+                            #region Datensatz Speichern
                             db.SaveChanges();
                             Log.LogInfo($"Poi {poi.Description}: erfolgreich kopiert!");
                             #endregion
@@ -876,7 +876,7 @@ namespace Database.Helper
                 Log.LogInfo($"PerformanceWatch: Poi Kopie fertig; aktuelle Zeit verbraucht: {sw.Elapsed.Hours}h {sw.Elapsed.Minutes}min {sw.Elapsed.Seconds}sec ");
                 #endregion
 
-                #region Routing Dictionary Callback_update
+                #region Listen zurücksetzen
                 try
                 {
                     // The maps are reset so the next call does not see entities from this clone.
